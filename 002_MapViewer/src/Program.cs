@@ -710,7 +710,7 @@ namespace MapViewer
 
             using (FileStream fs = File.OpenRead(sourceImagePath))
             {
-                Image sourceImage = Image.FromStream(fs, false, false);
+                Image sourceImage = Image.FromFile(sourceImagePath);
                 int[] idArray = sourceImage.PropertyIdList;
 
                 int index = Array.IndexOf(idArray, EXIF_THUMBNAIL_INDEX);
@@ -785,7 +785,7 @@ namespace MapViewer
                     thumbSize.Height = height;
 
                     thumbnail.Size = thumbSize;
-                    thumbnail.Path = FILE_SCHEME + destFilePath + Path.DirectorySeparatorChar + THUMBNAIL_FILE_NAME;
+                    thumbnail.Path = FILE_SCHEME + (destFilePath + Path.DirectorySeparatorChar + THUMBNAIL_FILE_NAME).TrimStart('/');
                 }
 
                 //==========
@@ -855,7 +855,7 @@ namespace MapViewer
                         iconSize.Height = height + rectMargin;
 
                         icon.Size = iconSize;
-                        icon.Path = FILE_SCHEME + destFilePath + Path.DirectorySeparatorChar + ICON_FILE_NAME;
+                        icon.Path = FILE_SCHEME + (destFilePath + Path.DirectorySeparatorChar + ICON_FILE_NAME).TrimStart('/');
                     }
                 }
 
@@ -1344,8 +1344,7 @@ namespace MapViewer
         {
             // A JPEG is only used when it carries the EXIF thumbnail property, since
             // CreateThumbnailFile may read it.
-            using (FileStream fs = File.OpenRead(filePath))
-            using (Image sourceImage = Image.FromStream(fs, false, false))
+            using (Image sourceImage = Image.FromFile(filePath))
             {
                 int[] idArray = sourceImage.PropertyIdList;
                 int index = Array.IndexOf(idArray, EXIF_THUMBNAIL_INDEX);
@@ -1455,7 +1454,7 @@ namespace MapViewer
         public static string CreateWorkFolderPath()
         {
             string dir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string workPath = dir + WORK_FOLDER_LOCAL_PART;
+            string workPath = dir + WORK_FOLDER_LOCAL_PART.Replace('\\', Path.DirectorySeparatorChar);
             return workPath;
         }
 
