@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs a piece of program code on its own STA thread with a timer that answers every window
+    /// it opens: message boxes are read and closed, other forms are handed to a callback.
+    /// No test waits on a modal dialog.
+    /// </summary>
+    public static class Ui
+    {
+        public static List<string> Run(Action program, Func<Form, bool> onForm = null, int seconds = 60)
+        {
+            var messages = new List<string>();
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                var handled = new HashSet<Form>();
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!form.Visible || handled.Contains(form)) continue;
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            // Mono's message box draws its text itself and keeps it in this field.
+                            messages.Add(Field<string>(form, "msgbox_text"));
+                            handled.Add(form);
+                            form.Close();
+                        }
+                        else if (onForm != null)
+                        {
+                            try { if (onForm(form)) handled.Add(form); }
+                            catch (Exception ex) { failure = ex; handled.Add(form); form.Close(); }
+                        }
+                    }
+                };
+                timer.Start();
+                try { program(); }
+                catch (Exception ex) { failure = ex; }
+                finally { timer.Stop(); timer.Dispose(); }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(seconds)), "the program did not finish");
+            if (failure != null) throw new Exception("failed in the program's thread", failure);
+            return messages;
+        }
+
+        public static IEnumerable<Control> Controls(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var d in Controls(c)) yield return d;
+            }
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static object Call(Type type, string name, params object[] args)
+        {
+            try
+            {
+                return type.GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                    .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(null, args);
+            }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+    }
+
+    /// <summary>
+    /// The stand-in web server (stubs/StandIn), started once for the test run; the runtime's
+    /// proxy points at it, as http_proxy does for the programs.
+    /// </summary>
+    public static class StandInServer
+    {
+        public const string User = "alice@example.com";
+        public const string Password = "secret";
+        static StandIn.Server server;
+        public static readonly string Data = Path.Combine(Path.GetTempPath(), "standin-tests-" + Guid.NewGuid().ToString("N"));
+
+        public static string Start()
+        {
+            lock (Data)
+            {
+                if (server == null)
+                {
+                    server = new StandIn.Server(0, Data, new Dictionary<string, string> { { User, Password } });
+                    server.Start();
+                    WebRequest.DefaultWebProxy = new WebProxy(server.Url);
+                }
+                return server.Url;
+            }
+        }
+    }
+
+    public static class Files
+    {
+        public static string Data(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        public static string TempFolder()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "mv-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+    }
+}
