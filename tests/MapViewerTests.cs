@@ -220,5 +220,29 @@ namespace Tests
             File.WriteAllText(fmap, "<MapData><MapLogs>");
             Assert.False(new MapData().DeserializeMapData(fmap));
         }
+
+        [Fact]
+        public void TheMapPageTemplateIsEmbeddedAndEveryPlaceholderIsReplaced()
+        {
+            var dir = Files.TempFolder();
+            var work = (string)Ui.Call(Program, "CreateWorkFolderPath");
+            Directory.CreateDirectory(work);
+            var map = new MapData();
+            map.MapLogs.Add(new MapLog { Id = "log", MapPoints = new List<MapPoint> { new MapPoint("35.5", "139.25") { MapMarker = new MapMarker { Id = "m" } } } });
+            string page = null;
+            Ui.Run(() =>
+            {
+                using (var form = new MapViewer.MapViewer(map, new SimpleWebServer(dir)))
+                {
+                    form.GetType().GetMethod("CreateGoogleMap", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, null);
+                    page = File.ReadAllText(Path.Combine(work, "index.html"));
+                }
+            });
+            Assert.DoesNotMatch(@"@[a-zA-Z]", page);
+            Assert.Contains("var initialLat = \"35.5\";", page);
+            Assert.Contains("var initialLng = 139.25;", page);
+            Assert.Contains("src=\"http://maps.google.com/maps/api/js?", page);
+            Assert.Contains("var polylineStrokeColor = \"#ff621b\";", page);
+        }
     }
 }
