@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Threading;
 using Upload.FacebookIF;
@@ -9,26 +11,14 @@ namespace Upload
 {
 	public partial class PhotoFiles : List<PhotoFile>, IDisposable
 	{
-		public PhotoFiles(DirectoryInfo tmpdir)
-		{
-			_tmpdir = tmpdir;
-		}
+		// EXIF orientation tag, and the turn that makes each of its values (1 to 8) upright.
+		const int EXIF_ORIENTATION = 0x0112;
+		static readonly RotateFlipType[] UPRIGHT = {
+			RotateFlipType.RotateNoneFlipNone, RotateFlipType.RotateNoneFlipNone, RotateFlipType.RotateNoneFlipX,
+			RotateFlipType.Rotate180FlipNone, RotateFlipType.Rotate180FlipX, RotateFlipType.Rotate90FlipX,
+			RotateFlipType.Rotate90FlipNone, RotateFlipType.Rotate270FlipX, RotateFlipType.Rotate270FlipNone
+		};
 
-		DirectoryInfo _tmpdir;
-		Thread _thread;
-		AutoResetEvent _wait;
-		int _limit;
-		bool _rotate;
-		int _done;
-
-		protected virtual void Dispose(bool disposing)
-		{
-			if (disposing) {
-				Cleanup();
-			} else {
-				Join();
-			}
-		}
 		private void Cleanup()
 		{
 			Join();
@@ -44,33 +34,6 @@ namespace Upload
 			}
 		}
 
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
-		
-		public PhotoFile Safe(int index)
-		{
-			while (_thread != null) {
-				lock(this) {
-					// Stops waiting for good once every photo is done or the worker has ended,
-					// joining it so later calls return at once.
-					if (_done == Count || !_thread.IsAlive) {
-						_thread.Join();
-						_thread = null;
-						break;
-					}
-					if (index < _done) break;
-					// Reset under the lock, then wait outside it, so the worker can take the lock
-					// and signal progress.
-					_wait.Reset();
-				}
-				_wait.WaitOne();
-			}
-			return this[index];
-		}
-
 		public void Prepare(int limit, bool rotate)
 		{
 			// Only one preparation runs at a time, and an empty list starts none.
@@ -82,6 +45,42 @@ namespace Upload
 				_thread = new Thread(Execute);
 				_thread.IsBackground = true;
 				_thread.Start();
+			}
+		}
+
+		// The worker: makes each photo's thumbnail in order, up to the limit, and stops early once
+		// Dispose has cleared the thread.
+		private void Execute()
+		{
+			int n = Math.Min(_limit, Count);
+			for (int i = 0; i < n && _thread != null; i++) {
+				PhotoFile photo = this[i];
+				try {
+					photo.Thumbnail = Thumbnail(photo.FileName);
+				} catch (Exception e) {
+					photo.Error = e;
+				}
+				lock(this) {
+					_done = i + 1;
+					_wait.Set();
+				}
+			}
+		}
+
+		private Image Thumbnail(string fileName)
+		{
+			using (Image source = Image.FromFile(fileName)) {
+				if (_rotate && Array.IndexOf(source.PropertyIdList, EXIF_ORIENTATION) >= 0) {
+					int orientation = BitConverter.ToUInt16(source.GetPropertyItem(EXIF_ORIENTATION).Value, 0);
+					if (orientation < UPRIGHT.Length) source.RotateFlip(UPRIGHT[orientation]);
+				}
+				double scale = Math.Min((double)PhotoFile.THUMB_WIDTH / source.Width, (double)PhotoFile.THUMB_HEIGHT / source.Height);
+				Bitmap thumb = new Bitmap(Math.Max(1, (int)(source.Width * scale)), Math.Max(1, (int)(source.Height * scale)));
+				using (Graphics g = Graphics.FromImage(thumb)) {
+					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+					g.DrawImage(source, 0, 0, thumb.Width, thumb.Height);
+				}
+				return thumb;
 			}
 		}
 	}

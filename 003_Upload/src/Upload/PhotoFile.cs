@@ -24,8 +24,8 @@ namespace Upload
 		static string JPG_FILE_EXT_STR = ".jpg";
 		static string JPEG_FILE_EXT_STR = ".jpeg";
 
-		static int THUMB_WIDTH = 160;
-		static int THUMB_HEIGHT = 120;
+		internal static int THUMB_WIDTH = 160;
+		internal static int THUMB_HEIGHT = 120;
 
 		public PhotoFile(string src)
         {
@@ -131,7 +131,7 @@ namespace Upload
         }
     }
 
-    public class PhotoFiles : List<PhotoFile>, IDisposable
+    public partial class PhotoFiles : List<PhotoFile>, IDisposable
     {
         DirectoryInfo _tmpdir;
         Thread _thread;
