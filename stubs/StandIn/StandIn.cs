@@ -33,7 +33,8 @@ namespace StandIn
         readonly Dictionary<string, string> accounts;
         readonly string data;
         readonly Dictionary<string, string> authcodes = new Dictionary<string, string>();
-        readonly Dictionary<string, long> sessions = new Dictionary<string, long>();
+        // upload session -> album id and the number of photos received in it
+        readonly Dictionary<string, long[]> sessions = new Dictionary<string, long[]>();
         readonly object gate = new object();
 
         public Server(int port, string dataFolder, Dictionary<string, string> accounts)
@@ -315,7 +316,7 @@ namespace StandIn
             else
                 return UploadFault("AlbumID or AlbumCaption is required.");
             var session = Guid.NewGuid().ToString("N");
-            lock (gate) sessions[session] = id;
+            lock (gate) sessions[session] = new long[] { id, 0 };
             return Params(new XElement("SessionId", session), new XElement("AlbumId", id));
         }
 
@@ -323,20 +324,27 @@ namespace StandIn
         {
             var query = request.Query;
             var user = Account(query["authcode"]);
-            long id, album;
+            long id;
+            long[] session;
             int sequence;
             lock (gate)
-                if (user == null || query["SessionId"] == null || !sessions.TryGetValue(query["SessionId"], out album))
+                if (user == null || query["SessionId"] == null || !sessions.TryGetValue(query["SessionId"], out session))
                     return UploadFault("Invalid auth code or session.");
-            if (!long.TryParse(query["AlbumID"], out id) || id != album)
+            if (!long.TryParse(query["AlbumID"], out id) || id != session[0])
                 return UploadFault("The album does not belong to this session.");
             if (!int.TryParse(query["SequenceNumber"], out sequence) || sequence < 0)
                 return UploadFault("SequenceNumber is required.");
             string name;
             var photo = FilePart(request, out name);
             if (photo == null) return UploadFault("No file was sent.");
-            File.WriteAllBytes(Path.Combine(AlbumFolder(id), sequence.ToString("D4") + "_" + Path.GetFileName(name)), photo);
-            int received = Directory.GetFiles(AlbumFolder(id)).Count(f => !f.EndsWith(".txt"));
+            long received;
+            lock (gate)
+            {
+                // Photos are numbered in the order the album receives them, across sessions.
+                int number = Directory.GetFiles(AlbumFolder(id)).Count(f => !f.EndsWith(".txt")) + 1;
+                File.WriteAllBytes(Path.Combine(AlbumFolder(id), number.ToString("D4") + "_" + Path.GetFileName(name)), photo);
+                received = ++session[1];
+            }
             return Params(new XElement("SessionId", query["SessionId"]), new XElement("NumberImagesReceived", received));
         }
 

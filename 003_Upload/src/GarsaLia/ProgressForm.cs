@@ -128,11 +128,20 @@ namespace GarsaLia
         private void Uploader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Progress.Value = Progress.Maximum;
-            if (e.Error != null)
+            // Errors are reported here, as Application.ThreadException would, because this
+            // handler runs from a posted call that the runtime may not pass on.
+            try
             {
-                UploadContext.Error.Show(e.Error);
+                if (e.Error != null)
+                {
+                    throw e.Error;
+                }
+                _context.Done(e.Cancelled);
             }
-            _context.Done(e.Cancelled || e.Error != null);
+            catch (Exception ex)
+            {
+                UploadContext.Error.Show(ex);
+            }
             Close();
         }
 
