@@ -19,6 +19,12 @@ namespace Tests
     /// </summary>
     public static class Ui
     {
+        // Saved settings and work folders of the programs go to a folder of this test run.
+        static Ui()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Files.TempFolder());
+        }
+
         public static List<string> Run(Action program, Func<Form, bool> onForm = null, int seconds = 60)
         {
             var messages = new List<string>();
@@ -53,7 +59,7 @@ namespace Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(seconds)), "the program did not finish");
+            Assert.True(thread.Join(TimeSpan.FromSeconds(seconds)), "the program did not finish; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : " (hidden)"))));
             if (failure != null) throw new Exception("failed in the program's thread", failure);
             return messages;
         }
@@ -102,10 +108,51 @@ namespace Tests
                 {
                     server = new StandIn.Server(0, Data, new Dictionary<string, string> { { User, Password } });
                     server.Start();
-                    WebRequest.DefaultWebProxy = new WebProxy(server.Url);
+                    WebRequest.DefaultWebProxy = new WebProxy(server.Url, true);
                 }
                 return server.Url;
             }
+        }
+    }
+
+    /// <summary>
+    /// A server on 127.0.0.1 that gives every request the same answer, for the replies that the
+    /// stand-in never gives.
+    /// </summary>
+    public sealed class Reply : IDisposable
+    {
+        readonly HttpListener listener = new HttpListener();
+        public readonly string Url;
+
+        public Reply(int status, string body)
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            listener.Prefixes.Add(Url + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var context = listener.GetContext();
+                        context.Response.StatusCode = status;
+                        context.Response.ContentType = "text/xml; charset=utf-8";
+                        var bytes = System.Text.Encoding.UTF8.GetBytes(body);
+                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
         }
     }
 

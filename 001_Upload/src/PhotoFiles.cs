@@ -71,7 +71,10 @@ namespace Upload
 		{
 			using (Image source = Image.FromFile(fileName)) {
 				if (_rotate && Array.IndexOf(source.PropertyIdList, EXIF_ORIENTATION) >= 0) {
-					int orientation = BitConverter.ToUInt16(source.GetPropertyItem(EXIF_ORIENTATION).Value, 0);
+					// The value is 1 to 8, so OR-ing its two bytes reads it in either byte order
+					// (libgdiplus hands it on in the file's order).
+					byte[] value = source.GetPropertyItem(EXIF_ORIENTATION).Value;
+					int orientation = value[0] | value[1];
 					if (orientation < UPRIGHT.Length) source.RotateFlip(UPRIGHT[orientation]);
 				}
 				double scale = Math.Min((double)PhotoFile.THUMB_WIDTH / source.Width, (double)PhotoFile.THUMB_HEIGHT / source.Height);
