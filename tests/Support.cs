@@ -10,26 +10,37 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Tests
 {
     /// <summary>
-    /// Runs a piece of program code on its own STA thread with a timer that answers every window
-    /// it opens: message boxes are read and closed, other forms are handed to a callback.
-    /// No test waits on a modal dialog.
+    /// Runs program code on one STA thread kept for the whole test run (Mono's Windows Forms
+    /// hands posted calls to the first thread that made a control), with a timer that answers
+    /// every window the code opens: message boxes are read and closed, other forms are handed to
+    /// a callback. No test waits on a modal dialog.
     /// </summary>
     public static class Ui
     {
-        // Saved settings and work folders of the programs go to a folder of this test run.
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
         static Ui()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Files.TempFolder());
+            var thread = new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
         public static List<string> Run(Action program, Func<Form, bool> onForm = null, int seconds = 60)
         {
             var messages = new List<string>();
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEvent(false);
+            work.Add(() =>
             {
                 var handled = new HashSet<Form>();
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -55,11 +66,9 @@ namespace Tests
                 timer.Start();
                 try { program(); }
                 catch (Exception ex) { failure = ex; }
-                finally { timer.Stop(); timer.Dispose(); }
+                finally { timer.Stop(); timer.Dispose(); done.Set(); }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(seconds)), "the program did not finish; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : " (hidden)"))));
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(seconds)), "the program did not finish; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : " (hidden)"))));
             if (failure != null) throw new Exception("failed in the program's thread", failure);
             return messages;
         }
@@ -158,6 +167,13 @@ namespace Tests
 
     public static class Files
     {
+        // Saved settings and work folders of the programs go to a folder of this test run.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Settings()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TempFolder());
+        }
+
         public static string Data(string name)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);

@@ -27,18 +27,14 @@ namespace Tests
             return manager;
         }
 
-        static UploaderTests()
+        public static void UseTexts()
         {
             Texts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "System"), "GarsaLia.frs");
         }
 
-        // Runs the program's chain of windows. After a message loop of an earlier test has ended
-        // on another thread, Mono's ApplicationContext.ExitThread no longer ends the loop, so
-        // the end the program asks for is passed on here.
-        static void Run(UploadContext context)
+        static UploaderTests()
         {
-            context.ThreadExit += (s, e) => Application.ExitThread();
-            Application.Run(context);
+            UseTexts();
         }
 
         static Api.Service Service(string url = null)
@@ -46,7 +42,7 @@ namespace Tests
             return new Api.Service { URL = url ?? StandInServer.Start() + "/externalapi" };
         }
 
-        static string[] Photos(params string[] names)
+        public static string[] Photos(params string[] names)
         {
             var dir = Files.TempFolder();
             return names.Select(n => { var p = Path.Combine(dir, n); if (File.Exists(Files.Data(n))) File.Copy(Files.Data(n), p); return p; }).ToArray();
@@ -64,7 +60,7 @@ namespace Tests
                 {
                     Assert.Equal(2, context.Photos.Count);
                     tmp = Ui.Field<DirectoryInfo>(context, "_tmpdir").FullName;
-                    Run(context);
+                    Application.Run(context);
                 }
             }, form =>
             {
@@ -136,12 +132,15 @@ namespace Tests
                 Assert.Equal("", get("no comma"));
                 Assert.Equal("", get(""));
                 var getControl = manager.GetType().GetMethod("GetControlString");
-                Assert.Equal("Shown", getControl.Invoke(manager, new object[] { new Label { Name = "x", Text = "own" } }));
-                Assert.Equal("own", getControl.Invoke(manager, new object[] { new Label { Name = "y", Text = "own" } }));
+                Ui.Run(() =>
+                {
+                    Assert.Equal("Shown", getControl.Invoke(manager, new object[] { new Label { Name = "x", Text = "own" } }));
+                    Assert.Equal("own", getControl.Invoke(manager, new object[] { new Label { Name = "y", Text = "own" } }));
+                });
             }
             finally
             {
-                Texts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "System"), "GarsaLia.frs");
+                UseTexts();
             }
         }
 
