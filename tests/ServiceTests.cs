@@ -107,11 +107,11 @@ namespace Tests
         {
             var album = "Cancelled " + Guid.NewGuid();
             var photo = UploaderTests.Photos("gps.jpg")[0];
-            var many = Enumerable.Range(0, 60).Select(i => { var p = photo.Replace("gps.jpg", i + ".jpg"); File.Copy(photo, p); return p; }).ToArray();
+            var many = Enumerable.Range(0, 150).Select(i => { var p = photo.Replace("gps.jpg", i + ".jpg"); File.Copy(photo, p); return p; }).ToArray();
             var chain = Upload(many, album, true);
             Assert.Equal(new[] { "SplashForm", "AlbumForm", "ProgressForm" }, chain.Forms);
             Assert.Empty(chain.Messages);
-            Assert.InRange(Directory.GetFiles(AlbumFolder(album), "*.jpg").Length, 1, 59);
+            Assert.InRange(Directory.GetFiles(AlbumFolder(album), "*.jpg").Length, 1, 149);
         }
 
         [Fact]
