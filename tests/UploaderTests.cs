@@ -27,7 +27,7 @@ namespace Tests
             return manager;
         }
 
-        public static void UseTexts()
+        internal static void UseTexts()
         {
             Texts(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "System"), "GarsaLia.frs");
         }
@@ -42,7 +42,7 @@ namespace Tests
             return new Api.Service { URL = url ?? StandInServer.Start() + "/externalapi" };
         }
 
-        public static string[] Photos(params string[] names)
+        internal static string[] Photos(params string[] names)
         {
             var dir = Files.TempFolder();
             return names.Select(n => { var p = Path.Combine(dir, n); if (File.Exists(Files.Data(n))) File.Copy(Files.Data(n), p); return p; }).ToArray();

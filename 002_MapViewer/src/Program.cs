@@ -708,7 +708,6 @@ namespace MapViewer
 
             ImageConverter imageConverter = new ImageConverter();
 
-            using (FileStream fs = File.OpenRead(sourceImagePath))
             {
                 Image sourceImage = Image.FromFile(sourceImagePath);
                 int[] idArray = sourceImage.PropertyIdList;
