@@ -120,6 +120,8 @@ namespace Tests
             var bad = Path.Combine(dir, "bad.log");
             File.WriteAllLines(bad, new[] { "@DRAVONOR/GPSLOG/1.00", "PTIME/20241010/103000", "WGS-84/20241010/013000" });
             Assert.Equal(new[] { string.Format(Messages.ERROR_FILE_SELECT, "bad.log") }, Main(seen, bad));
+            var nofix = Log(dir, "nofix.log", "20241010/013000", "20241010/103000");
+            Assert.Equal(new[] { string.Format(Messages.ERROR_FILE_SELECT, "nofix.log") }, Main(seen, Photo(dir, "gps.jpg"), nofix));
 
             var logs = Enumerable.Range(0, 31).Select(i => Path.Combine(dir, i + ".log")).ToArray();
             Assert.Equal(new[] { string.Format(Messages.ERROR_OVER_FILE_MAXIMUM_NUMBER, 31) }, Main(seen, logs));
@@ -129,6 +131,14 @@ namespace Tests
             var fmap = Path.Combine(dir, "saved.fmap");
             map.Serialize(fmap);
             Assert.Equal(new[] { Messages.ERROR_MAP_FILE_READ_FAILED }, Main(seen, fmap));
+
+            var offline = new StandIn.Server(0, Files.TempFolder(), new Dictionary<string, string>());
+            offline.Start();
+            offline.Stop();
+            var proxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(offline.Url);
+            try { Assert.Equal(new[] { Messages.ERROR_INTERNET_CONNECTION }, Ui.Run(() => Ui.Call(Program, "Main", (object)new[] { fmap }))); }
+            finally { System.Net.WebRequest.DefaultWebProxy = proxy; }
 
             var owner = new Thread(() =>
             {
@@ -239,10 +249,45 @@ namespace Tests
                 }
             });
             Assert.DoesNotMatch(@"@[a-zA-Z]", page);
-            Assert.Contains("var initialLat = \"35.5\";", page);
+            Assert.Contains("var initialLat = 35.5;", page);
             Assert.Contains("var initialLng = 139.25;", page);
             Assert.Contains("src=\"http://maps.google.com/maps/api/js?", page);
             Assert.Contains("var polylineStrokeColor = \"#ff621b\";", page);
+        }
+
+        [Fact]
+        public void TheWebServerServesEveryRequestForItsFolder()
+        {
+            var dir = Files.TempFolder();
+            File.WriteAllText(Path.Combine(dir, "index.html"), "page");
+            File.WriteAllText(Path.Combine(dir, "icon.png"), "icon");
+            var server = new SimpleWebServer(dir);
+            server.Start();
+            try
+            {
+                foreach (var name in new[] { "index.html", "icon.png", "index.html" })
+                {
+                    var request = System.Net.WebRequest.Create(server.Url + name);
+                    request.Timeout = 5000;
+                    using (var reader = new StreamReader(request.GetResponse().GetResponseStream()))
+                        Assert.Equal(name == "icon.png" ? "icon" : "page", reader.ReadToEnd());
+                }
+            }
+            finally { server.Stop(); }
+        }
+
+        [Fact]
+        public void AButtonTooSmallForItsTextStillPaints()
+        {
+            Ui.Run(() =>
+            {
+                foreach (var button in new[] { new PictureButton { Text = "Close", Size = new System.Drawing.Size(3, 3) },
+                    new PictureButton { Text = "Close", Size = new System.Drawing.Size(40, 20), Padding = new Padding(60, 30, 0, 0) } })
+                using (var bitmap = new System.Drawing.Bitmap(40, 20))
+                using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                    button.GetType().GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(button, new object[] { new PaintEventArgs(g, new System.Drawing.Rectangle(0, 0, 40, 20)) });
+            });
         }
     }
 }

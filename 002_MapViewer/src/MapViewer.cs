@@ -833,7 +833,7 @@ namespace MapViewer
                         {
                             // 置換文字列生成
                             string replaceLine = line.Replace("@googleApiUrl", url);
-                            replaceLine = replaceLine.Replace("@initialLat", "\"" + lat + "\"");
+                            replaceLine = replaceLine.Replace("@initialLat", lat);
                             replaceLine = replaceLine.Replace("@initialLng", lng);
                             // Allポリラインと通常ポリラインの切り分け
                             replaceLine = replaceLine.Replace("@allPolylineStrokeWeight", MAP_ALL_POLYLINE_STROKE_WEIGHT.ToString());
@@ -1408,8 +1408,10 @@ namespace MapViewer
         private void splitter1_Paint(object sender, PaintEventArgs e)
         {
             // The bar image is drawn at its own size from the top-left corner on every paint.
-            Bitmap image = Properties.Resources.Bar_horizontal;
-            e.Graphics.DrawImage(image, 0, 0, image.Width, image.Height);
+            using (Bitmap image = Properties.Resources.Bar_horizontal)
+            {
+                e.Graphics.DrawImage(image, 0, 0, image.Width, image.Height);
+            }
         }
 
         /// <summary>
@@ -1566,7 +1568,7 @@ namespace MapViewer
             // ロード完了したら破棄する
             this.DisposeGoogleMap();
             // The counter request runs on a background thread so the form is not held up.
-            this.StartThread(this.AccessCounter, this.workerThreadCountTraffic);
+            this.StartThread(this.AccessCounter, ref this.workerThreadCountTraffic);
         }
 
         /// <summary>
@@ -1636,7 +1638,7 @@ namespace MapViewer
         public void CheckInternetConnection()
         {
             // The check runs on a background thread so the form stays responsive meanwhile.
-            this.StartThread(this.Worker, this.workerThread);
+            this.StartThread(this.Worker, ref this.workerThread);
         }
 
         /// <summary>
@@ -1745,10 +1747,10 @@ namespace MapViewer
         /// </summary>
         /// <param name="action">実行したいAction</param>
         /// <param name="thread">Actionを実行するスレッド</param>
-        private void StartThread(Action action, Thread thread)
+        private void StartThread(Action action, ref Thread thread)
         {
-            // The thread argument is only tested. When it is null or has finished, a new thread is
-            // created and started for action.
+            // When the thread field is null or its thread has finished, a new thread is created
+            // for action, stored in the field and started.
             if (thread == null || (thread != null && !thread.IsAlive))
             {
                 thread = new Thread(new ThreadStart(action));

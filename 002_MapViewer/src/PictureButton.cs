@@ -195,7 +195,10 @@ namespace MapViewer
 						textY = this.Padding.Top;
 					}
 
-					e.Graphics.DrawString(this.Text, font, new SolidBrush(fontColor), textX, textY);
+					using (SolidBrush brush = new SolidBrush(fontColor))
+					{
+						e.Graphics.DrawString(this.Text, font, brush, textX, textY);
+					}
 				}
 				finally
 				{
@@ -215,8 +218,9 @@ namespace MapViewer
 				textSize = g.MeasureString(text, font);
 			}
 
-			int widthRatio = (int)(areaSize.Width / textSize.Width);
-			int heightRatio = (int)(areaSize.Height / textSize.Height);
+			// A font smaller than 1 cannot be made, so the ratios stay at 1 or more.
+			int widthRatio = Math.Max(1, (int)(areaSize.Width / textSize.Width));
+			int heightRatio = Math.Max(1, (int)(areaSize.Height / textSize.Height));
 
 			if (widthRatio < heightRatio)
 				return widthRatio;

@@ -35,6 +35,9 @@ namespace MapViewer
 
         const string WEB_REQUEST_METHOD = "HEAD";
 
+        // 既存インスタンスの終了待ち時間(ミリ秒)
+        const int PREVIOUS_PROCESS_EXIT_WAIT_TIME = 10000;
+
         // ログファイルの最大数
         const int MAX_LOG_FILE = 30;
 
@@ -242,6 +245,8 @@ namespace MapViewer
                 {
                     if (!NetworkInterface.GetIsNetworkAvailable() || !IsInternetConnected())
                     {
+                        // A .fmap launch has not taken the mutex yet.
+                        isReleaseMutex = !isLaunchedFmapFile;
                         ShowErrorMessage(Messages.ERROR_INTERNET_CONNECTION);
                         return;
                     }
@@ -294,6 +299,8 @@ namespace MapViewer
                                 // メインウィンドウを閉じる
                                 rp.CloseMainWindow();
                             }
+                            // The restarted copy takes the mutex only once the old viewer is gone.
+                            previousProcess.WaitForExit(PREVIOUS_PROCESS_EXIT_WAIT_TIME);
                             isReleaseMutex = false;
 
                             // 再起動
@@ -945,9 +952,9 @@ namespace MapViewer
             LPSYSTEMTIME dt = new LPSYSTEMTIME();
             FFExifGetDateTime(imageFilePath, ref dt);
             string dateTimeString = String.Format("{0:0000}/{1:00}/{2:00} {3:00}:{4:00}:{5:00}.{6:000}", dt.wYear, dt.wMonth, dt.wDay, dt.wHour, dt.wMinute, dt.wSecond, dt.wMilliseconds);
-            // The EXIF fields are written out in yyyy/MM/dd HH:mm:ss.fff form and parsed using the
-            // current culture.
-            point.LoggingDateTime = DateTime.Parse(dateTimeString);
+            // The EXIF fields are written out in yyyy/MM/dd HH:mm:ss.fff form and parsed in the
+            // Gregorian calendar of the invariant culture.
+            point.LoggingDateTime = DateTime.Parse(dateTimeString, DateTimeFormatInfo.InvariantInfo);
 
             string imgDirectionRef = null;
             Int16 imgDirection = 0;
@@ -1183,7 +1190,7 @@ namespace MapViewer
             }
             log.MapPoints = points;
             log.Selected = false;
-            // A log needs at least one $GPGGA line; otherwise indexing the first point fails.
+            // IsValidLogFile has made sure of at least one $GPGGA line.
             // Start and end times assume the points are in file order.
             log.LoggingStartDateTime = log.MapPoints[0].LoggingDateTime;
             log.LoggingEndDateTime = log.MapPoints[log.MapPoints.Count - 1].LoggingDateTime;
@@ -1247,7 +1254,12 @@ namespace MapViewer
                 string format = @"@DRAVONOR/.+/\d+\.\d+" + Environment.NewLine +
                                 @"WGS-84/\d{8}/\d{6}" + Environment.NewLine +
                                 @"PTIME/\d{8}/\d{6}";
-                return new Regex(format).IsMatch(stringBuilder.ToString());
+                // A position line must follow, since a log without one has nothing to show.
+                while (line != null && !line.StartsWith(GGA_MESSAGE_ID))
+                {
+                    line = sr.ReadLine();
+                }
+                return line != null && new Regex(format).IsMatch(stringBuilder.ToString());
             }
         }
 
@@ -1636,6 +1648,11 @@ namespace MapViewer
                     bitmap = new Bitmap(araw_direction_bitmap[i]);
                     break;
                 }
+            }
+            // The returned bitmap is a copy, so the table's images are released.
+            foreach (Bitmap tableBitmap in araw_direction_bitmap)
+            {
+                tableBitmap.Dispose();
             }
 
             return bitmap;

@@ -41,6 +41,7 @@ namespace MapViewer
                     }
                     catch (Exception)
                     {
+                        listener.Close();
                     }
                 }
             }
@@ -64,6 +65,7 @@ namespace MapViewer
             try
             {
                 context = ((HttpListener)ar.AsyncState).EndGetContext(ar);
+                ((HttpListener)ar.AsyncState).BeginGetContext(OnRequested, ar.AsyncState);
 
                 string path = root + context.Request.RawUrl.Replace("/", "\\");
                 if (IsUnderRoot(path) && File.Exists(path))
