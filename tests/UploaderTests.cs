@@ -175,6 +175,24 @@ namespace Tests
         }
 
         [Fact]
+        public void CallersWaitingTogetherForAPhotoAllGetIt()
+        {
+            var dir = Files.TempFolder();
+            using (var big = new System.Drawing.Bitmap(4000, 3000))
+                big.Save(Path.Combine(dir, "0.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            for (int i = 1; i < 4; i++) File.Copy(Path.Combine(dir, "0.jpg"), Path.Combine(dir, i + ".jpg"));
+            for (int round = 0; round < 3; round++)
+                using (var photos = new PhotoFiles(new DirectoryInfo(dir)))
+                {
+                    photos.AddRange(Enumerable.Range(0, 4).Select(i => new PhotoFile(Path.Combine(dir, i + ".jpg"))));
+                    photos.Prepare(4, false);
+                    var waiting = Enumerable.Range(0, 8).Select(_ => System.Threading.Tasks.Task.Run(() => photos.Safe(3))).ToArray();
+                    Assert.True(System.Threading.Tasks.Task.WaitAll(waiting, 30000), "a caller was never woken");
+                    Assert.All(waiting, t => Assert.NotNull(t.Result.Thumbnail));
+                }
+        }
+
+        [Fact]
         public void ServiceErrorCodeIsTheFirstHashNumberInTheMessage()
         {
             Assert.Equal(190, new Upload.FacebookIF.Error("(#190) Invalid token (#200)").Code);

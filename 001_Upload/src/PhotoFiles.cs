@@ -41,7 +41,7 @@ namespace Upload
 				_limit = limit;
 				_rotate = rotate;
 				_done = 0;
-				_wait = new AutoResetEvent(false);
+				_wait = new ManualResetEvent(false);
 				_thread = new Thread(Execute);
 				_thread.IsBackground = true;
 				_thread.Start();

@@ -33,7 +33,7 @@ namespace StandIn
         readonly Dictionary<string, string> accounts;
         readonly string data;
         readonly Dictionary<string, string> authcodes = new Dictionary<string, string>();
-        // upload session -> album id and the number of photos received in it
+        // upload session -> album id, the number of photos received in it and the number expected
         readonly Dictionary<string, long[]> sessions = new Dictionary<string, long[]>();
         readonly object gate = new object();
 
@@ -306,6 +306,9 @@ namespace StandIn
         {
             var user = Account(query["authcode"]);
             if (user == null) return UploadFault("Invalid auth code.");
+            int expected;
+            if (!int.TryParse(query["ExpectedImages"], out expected) || expected < 1)
+                return UploadFault("ExpectedImages is required.");
             long id;
             if (!string.IsNullOrEmpty(query["AlbumID"]))
             {
@@ -316,7 +319,7 @@ namespace StandIn
             else
                 return UploadFault("AlbumID or AlbumCaption is required.");
             var session = Guid.NewGuid().ToString("N");
-            lock (gate) sessions[session] = new long[] { id, 0 };
+            lock (gate) sessions[session] = new long[] { id, 0, expected };
             return Params(new XElement("SessionId", session), new XElement("AlbumId", id));
         }
 
@@ -340,6 +343,8 @@ namespace StandIn
             long received;
             lock (gate)
             {
+                if (session[1] >= session[2])
+                    return UploadFault("The session expects no more photos.");
                 // Photos are numbered in the order the album receives them, across sessions.
                 int number = Directory.GetFiles(AlbumFolder(id)).Count(f => !f.EndsWith(".txt")) + 1;
                 File.WriteAllBytes(Path.Combine(AlbumFolder(id), number.ToString("D4") + "_" + Path.GetFileName(name)), photo);

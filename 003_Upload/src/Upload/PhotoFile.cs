@@ -93,6 +93,11 @@ namespace Upload
         private void DisposeManagedResources()
         {
             DisposeUnmanagedResources();
+            if (_thumb != null)
+            {
+                _thumb.Dispose();
+                _thumb = null;
+            }
         }
 
         private void DisposeUnmanagedResources()
@@ -135,7 +140,7 @@ namespace Upload
     {
         DirectoryInfo _tmpdir;
         Thread _thread;
-        AutoResetEvent _wait;
+        ManualResetEvent _wait;
         int _limit;
         bool _rotate;
         int _done;
@@ -160,17 +165,28 @@ namespace Upload
         private void DisposeManagedResources()
         {
             DisposeUnmanagedResources();
+            foreach (PhotoFile photo in this)
+            {
+                photo.Dispose();
+            }
+            if (_wait != null)
+            {
+                _wait.Close();
+            }
         }
 
         private void DisposeUnmanagedResources()
         {
-            // The thread field is cleared before Join, so Safe sees no worker; Join blocks until
-            // the worker ends.
+            // The thread field is cleared under the lock before Join, so Safe sees no worker; Join
+            // blocks until the worker ends, outside the lock that the worker takes.
             Thread worker = null;
-            if (_thread != null)
+            lock (this)
             {
                 worker = _thread;
                 _thread = null;
+            }
+            if (worker != null)
+            {
                 worker.Join();
             }
         }
@@ -185,6 +201,11 @@ namespace Upload
                 Monitor.Enter(this);
                 try
                 {
+                    // Another caller or Dispose may have cleared the worker meanwhile.
+                    if (_thread == null)
+                    {
+                        break;
+                    }
                     // Once every item is done or the worker has exited, the thread is joined and
                     // cleared, so later calls skip the loop.
                     if (_done == this.Count || !_thread.IsAlive)

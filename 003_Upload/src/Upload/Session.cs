@@ -161,12 +161,12 @@ namespace Upload
 			/// <returns></returns>
             public Album OpenAlbum(String name, String id, int nImageCnt)
             {
-                // Query string for startsession. For example, with id "42" the request carries
-                // authcode, ExpectedImages=1, AlbumID=42 and Src=TST, and AlbumCaption is left
-                // out.
+                // Query string for startsession. For example, with id "42" and three images the
+                // request carries authcode, ExpectedImages=3, AlbumID=42 and Src=TST, and
+                // AlbumCaption is left out.
                 var requestHeaders = new NameValueCollection();
                 requestHeaders.Add(Session.STR_PARAM_AUTHCODE, _token);
-                requestHeaders.Add(Session.STR_PARAM_IMAGES, "1");
+                requestHeaders.Add(Session.STR_PARAM_IMAGES, nImageCnt.ToString());
                 // A non-empty id reopens an existing album; otherwise name is sent as the caption
                 // of a new album.
                 if (!String.IsNullOrEmpty(id))
@@ -209,7 +209,6 @@ namespace Upload
                     // The reply must contain SessionParams with both SessionId and AlbumId. If
                     // either is empty, the ErrMsg_ServerResponse key is raised.
                     response.Load(stream);
-                    stream.Close();
 
                     sessionId = Module1.ReadXPath(response, "SessionParams", "SessionId");
                     albumId = Module1.ReadXPath(response, "SessionParams", "AlbumId");
@@ -220,6 +219,7 @@ namespace Upload
                 }
                 finally
                 {
+                    stream.Close();
                     if (response != null)
                     {
                         if (response is IDisposable)
