@@ -175,7 +175,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CallersWaitingTogetherForAPhotoAllGetIt()
+        public async System.Threading.Tasks.Task CallersWaitingTogetherForAPhotoAllGetIt()
         {
             var dir = Files.TempFolder();
             using (var big = new System.Drawing.Bitmap(4000, 3000))
@@ -186,9 +186,10 @@ namespace Tests
                 {
                     photos.AddRange(Enumerable.Range(0, 4).Select(i => new PhotoFile(Path.Combine(dir, i + ".jpg"))));
                     photos.Prepare(4, false);
-                    var waiting = Enumerable.Range(0, 8).Select(_ => System.Threading.Tasks.Task.Run(() => photos.Safe(3))).ToArray();
-                    Assert.True(System.Threading.Tasks.Task.WaitAll(waiting, 30000), "a caller was never woken");
-                    Assert.All(waiting, t => Assert.NotNull(t.Result.Thumbnail));
+                    // Eight callers wait together for the last photo; each must be woken and get it.
+                    var waiting = System.Threading.Tasks.Task.WhenAll(Enumerable.Range(0, 8).Select(_ => System.Threading.Tasks.Task.Run(() => photos.Safe(3))));
+                    Assert.Same(waiting, await System.Threading.Tasks.Task.WhenAny(waiting, System.Threading.Tasks.Task.Delay(30000)));
+                    Assert.All(await waiting, photo => Assert.NotNull(photo.Thumbnail));
                 }
         }
 
