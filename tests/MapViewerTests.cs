@@ -132,11 +132,8 @@ namespace Tests
             map.Serialize(fmap);
             Assert.Equal(new[] { Messages.ERROR_MAP_FILE_READ_FAILED }, Main(seen, fmap));
 
-            var offline = new StandIn.Server(0, Files.TempFolder(), new Dictionary<string, string>());
-            offline.Start();
-            offline.Stop();
             var proxy = System.Net.WebRequest.DefaultWebProxy;
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(offline.Url);
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(StandInServer.StoppedUrl());
             try { Assert.Equal(new[] { Messages.ERROR_INTERNET_CONNECTION }, Ui.Run(() => Ui.Call(Program, "Main", (object)new[] { fmap }))); }
             finally { System.Net.WebRequest.DefaultWebProxy = proxy; }
 

@@ -117,12 +117,10 @@ namespace Tests
         [Fact]
         public void WithoutTheServiceSignInShowsTheNetworkError()
         {
-            var stopped = new StandIn.Server(0, Files.TempFolder(), new Dictionary<string, string>());
-            stopped.Start();
-            stopped.Stop();
+            var stopped = StandInServer.StoppedUrl();
             Assert.Equal(new[] { UploadContext.Localized("ErrMsg_NetWork") }, Ui.Run(() =>
             {
-                using (var context = new UploadContext(new Api.Service { URL = stopped.Url + "/externalapi" }, UploaderTests.Photos("gps.jpg"), false))
+                using (var context = new UploadContext(new Api.Service { URL = stopped + "/externalapi" }, UploaderTests.Photos("gps.jpg"), false))
                     context.Login(StandInServer.User, StandInServer.Password, false);
             }));
         }
@@ -175,11 +173,9 @@ namespace Tests
         [Fact]
         public void WebErrorsMapToNetworkOrServerMessages()
         {
-            var stopped = new StandIn.Server(0, Files.TempFolder(), new Dictionary<string, string>());
-            stopped.Start();
-            stopped.Stop();
+            var stopped = StandInServer.StoppedUrl();
             Assert.Equal(UploadContext.Localized("ErrMsg_NetWork"),
-                Refused(() => new Api.Session(new Api.Service { SmartHost = stopped.Url }, "code").OpenAlbum("a", null, 1)).Message);
+                Refused(() => new Api.Session(new Api.Service { SmartHost = stopped }, "code").OpenAlbum("a", null, 1)).Message);
             using (var server = new Reply(500, "oops"))
                 Assert.Equal(UploadContext.Localized("ErrMsg_ServerResponse"),
                     Refused(() => new Api.Session(new Api.Service { SmartHost = server.Url }, "code").OpenAlbum("a", null, 1)).Message);

@@ -122,6 +122,15 @@ namespace Tests
                 return server.Url;
             }
         }
+
+        // The address of a stand-in that has stopped: nothing answers there.
+        public static string StoppedUrl()
+        {
+            var stopped = new StandIn.Server(0, Files.TempFolder(), new Dictionary<string, string>());
+            stopped.Start();
+            stopped.Stop();
+            return stopped.Url;
+        }
     }
 
     /// <summary>
