@@ -38,7 +38,7 @@ namespace GarsaLia
             // 
             this.Thumbnail.Location = new Point(100, 15);
             this.Thumbnail.Name = "Thumbnail";
-            this.Thumbnail.Size = new Size(160, 120);
+            this.Thumbnail.Size = new Size(Upload.PhotoFile.THUMB_WIDTH, Upload.PhotoFile.THUMB_HEIGHT);
             this.Thumbnail.SizeMode = PictureBoxSizeMode.CenterImage;
             // 
             // labelProgress

@@ -56,7 +56,7 @@ namespace GarsaLia
 
                 if (image != null)
                 {
-                    (image as IDisposable).Dispose();
+                    image.Dispose();
                     image = null;
                 }
             }
@@ -94,7 +94,7 @@ namespace GarsaLia
 
         private void ReleaseComponents()
         {
-            if (this.components != null) { (this.components as IDisposable).Dispose(); this.components = null; }
+            if (this.components != null) { this.components.Dispose(); this.components = null; }
         }
 
         #region custom code
@@ -317,10 +317,6 @@ namespace GarsaLia
 
         private void Register_Click(object sender, EventArgs e)
         {
-            WelsaTor.WelsaTorManager resManager = null;
-
-            resManager = WelsaTor.WelsaTorManager.GetInstance();
-
             ChangeButtonImage(Register, 2);
             ClickTimer.Start();
 
@@ -334,13 +330,13 @@ namespace GarsaLia
 
         private void Form_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel linkLable = null;
+            LinkLabel linkLabel = null;
             string uri = null;
 
-            linkLable = sender as LinkLabel;
-            if (linkLable != null)
+            linkLabel = sender as LinkLabel;
+            if (linkLabel != null)
             {
-                linkLable.Links[linkLable.Links.IndexOf(e.Link)].Visited = true;
+                linkLabel.Links[linkLabel.Links.IndexOf(e.Link)].Visited = true;
             }
 
             uri = e.Link.LinkData as string;
@@ -444,7 +440,7 @@ namespace GarsaLia
             {
                 for (int i = 0; i < SigninImage.Images.Count; i++)
                 {
-                    ((IDisposable)(SigninImage.Images[i])).Dispose();
+                    SigninImage.Images[i].Dispose();
                 }
                 SigninImage.Images.Clear();
 
@@ -453,9 +449,9 @@ namespace GarsaLia
                 SigninImage.Images.Add(SIGN_IN_DOWN, signIn_down);
                 Signin.BackgroundImage = Signin.ImageList.Images[0];
             }
-            if (signIn_up != null) { ((IDisposable)(signIn_up)).Dispose(); signIn_up = null; }
-            if (signIn_over != null) { ((IDisposable)(signIn_over)).Dispose(); signIn_over = null; }
-            if (signIn_down != null) { ((IDisposable)(signIn_down)).Dispose(); signIn_down = null; }
+            if (signIn_up != null) { signIn_up.Dispose(); signIn_up = null; }
+            if (signIn_over != null) { signIn_over.Dispose(); signIn_over = null; }
+            if (signIn_down != null) { signIn_down.Dispose(); signIn_down = null; }
 
             register_up = resManager.GetImage(REGISTER_UP);
             register_over = resManager.GetImage(REGISTER_OVER);
@@ -464,7 +460,7 @@ namespace GarsaLia
             {
                 for (int i = 0; i < RegisterImage.Images.Count; i++)
                 {
-                    ((IDisposable)(RegisterImage.Images[i])).Dispose();
+                    RegisterImage.Images[i].Dispose();
                 }
                 RegisterImage.Images.Clear();
 
@@ -473,14 +469,14 @@ namespace GarsaLia
                 RegisterImage.Images.Add(SIGN_IN_DOWN, register_down);
                 Register.BackgroundImage = Register.ImageList.Images[0];
             }
-            if (register_up != null) { ((IDisposable)(register_up)).Dispose(); register_up = null; }
-            if (register_over != null) { ((IDisposable)(register_over)).Dispose(); register_over = null; }
-            if (register_down != null) { ((IDisposable)(register_down)).Dispose(); register_down = null; }
+            if (register_up != null) { register_up.Dispose(); register_up = null; }
+            if (register_over != null) { register_over.Dispose(); register_over = null; }
+            if (register_down != null) { register_down.Dispose(); register_down = null; }
 
             back_img = resManager.GetImage(BACK_IMG);
             if (back_img != null)
             {
-                if (BackgroundImage != null) { ((IDisposable)(BackgroundImage)).Dispose(); }
+                if (BackgroundImage != null) { BackgroundImage.Dispose(); }
                 BackgroundImage = back_img;
             }
 

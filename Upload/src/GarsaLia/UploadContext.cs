@@ -143,7 +143,7 @@ public partial class UploadContext : ApplicationContext
 	public void Prepare(string album)
 	{
 		// Check album exists in cache(last call getAlbums)
-		var target=(GalleviaExternalsAPI.Album)null;
+		GalleviaExternalsAPI.Album target=null;
 		if (this._albums != null) {
 			var i=0; var n=this._albums.Length;
 			while (i < n) {
@@ -172,14 +172,11 @@ public partial class UploadContext : ApplicationContext
 	public bool Login(string user, string passwd, bool remember)
 	{
 		// Library sessions Get/Create
-		GalleviaExternalsAPI.Error error=null;
-		
 		try {
 			// Get session
 			this._session=GalleviaExternalsAPI.Session.with(this._service, user, passwd);
 		} catch (GalleviaExternalsAPI.Error ex) {
-			error=ex;
-			UploadContext.Error.Show(error);
+			UploadContext.Error.Show(ex);
 			return(false);
 		}
 		
@@ -248,18 +245,15 @@ public partial class UploadContext : ApplicationContext
 	public static string Localized(string id,object arg1,object arg2, object arg3)
 	{
 		// The localized text is a format string: "{0} of {1}" with 3 and 10 gives "3 of 10".
-		var s=String.Format(Localized(id),arg1,arg2,arg3);
-		return(s);
+		return(String.Format(Localized(id),arg1,arg2,arg3));
 	}
 	public static string Localized(string id, object arg1, object arg2)
 	{
-		var s=String.Format(Localized(id),arg1,arg2);
-		return(s);
+		return(String.Format(Localized(id),arg1,arg2));
 	}
 	public static string Localized(string id, object arg)
 	{
-		var s=String.Format(Localized(id),arg);
-		return(s);
+		return(String.Format(Localized(id),arg));
 	}
 	public static void Confirm(string id)
 	{

@@ -111,20 +111,12 @@ namespace Upload
 		/// </summary>
 		static public bool Avail(String fileName)
 		{
-			FileInfo finfo = null;
-
-			finfo = new FileInfo(fileName);
-			try
+			FileInfo finfo = new FileInfo(fileName);
+			if (finfo.Exists)
 			{
-				if (finfo.Exists)
-				{
-					if(finfo.Extension.ToLower().Equals(JPEG_FILE_EXT_STR) ||
-						finfo.Extension.ToLower().Equals(JPG_FILE_EXT_STR))
-						return true;
-				}
-			}
-			finally
-			{
+				if(finfo.Extension.ToLower().Equals(JPEG_FILE_EXT_STR) ||
+					finfo.Extension.ToLower().Equals(JPG_FILE_EXT_STR))
+					return true;
 			}
 			return false;
 		}

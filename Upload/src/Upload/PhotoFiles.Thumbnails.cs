@@ -26,8 +26,7 @@ namespace Upload
 
 		private void Join()
 		{
-			Thread t = null;
-			t = _thread;
+			Thread t = _thread;
 			if (t != null) {
 				_thread = null;
 				t.Join();

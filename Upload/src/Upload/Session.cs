@@ -47,13 +47,11 @@ namespace Upload
                 WebReference.WMLoginResponse response = null;
                 WebReference.GalleviaExternals externalProxy = null;
 
-                response = null;
                 request = new WebReference.WMLoginRequest();
                 request.username = email;
                 request.password = passwd;
                 //Create the web service proxy
                 externalProxy = new WebReference.GalleviaExternals();
-                response = null;
                 try
                 {
                     externalProxy.Url = host.URL;
@@ -76,14 +74,9 @@ namespace Upload
                 {
                     // Runs whether or not the call succeeded, so the proxy is released on every
                     // path.
-                    if (request is IDisposable)
-                    {
-                        ((IDisposable)request).Dispose();
-                    }
-                    request = null;
                     if (externalProxy != null)
                     {
-                        ((IDisposable)externalProxy).Dispose();
+                        externalProxy.Dispose();
                         externalProxy = null;
                     }
                 }
@@ -112,7 +105,6 @@ namespace Upload
 				request.authcode = _token;
                 externalProxy = new WebReference.GalleviaExternals();
                 externalProxy.Url = Host.URL;
-                response = null;
                 try
                 {
                     response = externalProxy.GetAlbums(request);
@@ -127,14 +119,9 @@ namespace Upload
                 }
                 finally
                 {
-                    if (request is IDisposable)
-                    {
-                        ((IDisposable)request).Dispose();
-                    }
-                    request = null;
                     if (externalProxy != null)
                     {
-                        ((IDisposable)externalProxy).Dispose();
+                        externalProxy.Dispose();
                         externalProxy = null;
                     }
                 }
@@ -195,9 +182,6 @@ namespace Upload
                     // below.
                     request.Dispose();
                     request = null;
-                    if (requestHeaders is IDisposable)
-                        ((IDisposable)requestHeaders).Dispose();
-                    requestHeaders = null;
                 }
 
                 XmlDocument response = null;
@@ -210,8 +194,8 @@ namespace Upload
                     // either is empty, the ErrMsg_ServerResponse key is raised.
                     response.Load(stream);
 
-                    sessionId = Module1.ReadXPath(response, "SessionParams", "SessionId");
-                    albumId = Module1.ReadXPath(response, "SessionParams", "AlbumId");
+                    sessionId = XmlReply.ReadXPath(response, "SessionParams", "SessionId");
+                    albumId = XmlReply.ReadXPath(response, "SessionParams", "AlbumId");
 
                     if (String.IsNullOrEmpty(sessionId) || String.IsNullOrEmpty(albumId))
                         Error.ThrowException("ErrMsg_ServerResponse");
@@ -220,12 +204,6 @@ namespace Upload
                 finally
                 {
                     stream.Close();
-                    if (response != null)
-                    {
-                        if (response is IDisposable)
-                            ((IDisposable)response).Dispose();
-                        response = null;
-                    }
                 }
 
                 Album retval = new Album();
@@ -276,9 +254,6 @@ namespace Upload
 				{
 					request.Dispose();
 					request = null;
-					if (requestHeaders is IDisposable)
-						((IDisposable)requestHeaders).Dispose();
-					requestHeaders = null;
 				}
                 XmlDocument response = null;
                 String szRcvCnt = null;
@@ -287,15 +262,15 @@ namespace Upload
                 {
                     response = new XmlDocument();
                     response.Load(stream);
-                    // A reply that Module1.IsFault reports as a fault is rejected before the count
+                    // A reply that XmlReply.IsFault reports as a fault is rejected before the count
                     // is read.
-                    if (Module1.IsFault(response))
+                    if (XmlReply.IsFault(response))
                         Error.ThrowException("ErrMsg_Upload");
 
                     // The upload counts as accepted only when NumberImagesReceived parses to a
                     // positive integer. For example, "1" passes, while "0", "" or "x" each raise
                     // ErrMsg_Upload.
-                    szRcvCnt = Module1.ReadXPath(response, "SessionParams", "NumberImagesReceived");
+                    szRcvCnt = XmlReply.ReadXPath(response, "SessionParams", "NumberImagesReceived");
                     if (String.IsNullOrEmpty(szRcvCnt))
                         Error.ThrowException("ErrMsg_Upload");
 
@@ -309,15 +284,9 @@ namespace Upload
                 }
                 finally
                 {
-                    if (response != null)
-                    {
-                        if (response is IDisposable)
-                            ((IDisposable)response).Dispose();
-                        response = null;
-                    }
                     // The reply stream is closed after parsing, whether or not the checks passed.
                     stream.Close();
-                    ((IDisposable)stream).Dispose();
+                    stream.Dispose();
                     stream = null;
                 }
             }
@@ -337,7 +306,6 @@ namespace Upload
 				request.authcode = _token;
 				request.AlbumId = albumID;
 				externalProxy = new WebReference.GalleviaExternals();
-				response = null;
 				try
 				{
 					externalProxy.Url = Host.URL;
@@ -353,14 +321,9 @@ namespace Upload
 				}
 				finally
 				{
-					if (request is IDisposable)
-					{
-						((IDisposable)request).Dispose();
-					}
-					request = null;
 					if (externalProxy != null)
 					{
-						((IDisposable)externalProxy).Dispose();
+						externalProxy.Dispose();
 						externalProxy = null;
 					}
 				}

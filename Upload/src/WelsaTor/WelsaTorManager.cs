@@ -88,7 +88,7 @@ namespace WelsaTor
 			finally
 			{
 				reader.Close();
-				if (reader != null) ((System.IDisposable)reader).Dispose();
+				if (reader != null) reader.Dispose();
 				reader = null;
 			}
 		}
@@ -109,9 +109,7 @@ namespace WelsaTor
 		{
 
 			Image imageData =null;
-			Image retval =null;
 			string path = Path.Combine(resourceDirectory, fileName);
-			imageData = null;
 				
 			try
 			{
@@ -123,14 +121,11 @@ namespace WelsaTor
 				return(null);
 			}
 
-			retval = imageData;
-
-			return(retval);
+			return(imageData);
 		}
 
 		public string GetControlString(Control control)
 		{
-			string retval;
 			string resKey = null;
 			try{
 				// For example, a control named "okButton" is looked up as "okButton.Resource".

@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace Upload
 {
-	static class Module1
+	static class XmlReply
 	{
 		/// <summary>
 		/// The text of the first child element under the first parent element of that name, or ""
