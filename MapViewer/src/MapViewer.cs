@@ -378,51 +378,51 @@ namespace MapViewer
         /// <summary>
         /// 各ボタンのサイズ
         /// </summary>
-        private readonly Size COMMON_BUTTON_SIZE = new Size(80, 27);
+        private readonly Size COMMON_BUTTON_SIZE = new Size(COMMON_BUTTON_WIDTH, COMMON_BUTTON_HEIGHT);
 
         /// <summary>
         /// ヘルプボタンの表示位置X座標
         /// </summary>
-        private readonly Point COMMON_HELP_BUTTON_POINT = new Point(0, 5);
+        private readonly Point COMMON_HELP_BUTTON_POINT = new Point(COMMON_HELP_BUTTON_POINT_X, COMMON_HELP_BUTTON_POINT_Y);
 
         /// <summary>
         /// 読込ボタンの表示位置X座標
         /// </summary>
-        private readonly Point COMMON_LOAD_BUTTON_POINT = new Point(663, 5);
+        private readonly Point COMMON_LOAD_BUTTON_POINT = new Point(COMMON_LOAD_BUTTON_POINT_X, COMMON_LOAD_BUTTON_POINT_Y);
         
         /// <summary>
         /// 保存ボタンの表示位置X座標
         /// </summary>
-        private readonly Point COMMON_SAVE_BUTTON_POINT = new Point(749, 5);
+        private readonly Point COMMON_SAVE_BUTTON_POINT = new Point(COMMON_SAVE_BUTTON_POINT_X, COMMON_SAVE_BUTTON_POINT_Y);
 
         /// <summary>
         /// 閉じるボタンの表示位置X座標
         /// </summary>
-        private readonly Point COMMON_CLOSE_BUTTON_POINT = new Point(841, 5);
+        private readonly Point COMMON_CLOSE_BUTTON_POINT = new Point(COMMON_CLOSE_BUTTON_POINT_X, COMMON_CLOSE_BUTTON_POINT_Y);
         
         /// <summary>
         /// ボタンの通常画像
         /// </summary>
         private readonly Bitmap COMMON_BACKGROUND_IMAGE = 
-            new Bitmap(Resources.Btn_common_up, new Size(80, 27));
+            new Bitmap(Resources.Btn_common_up, new Size(COMMON_BUTTON_WIDTH, COMMON_BUTTON_HEIGHT));
 
         /// <summary>
         /// ボタンのMouseOver画像
         /// </summary>
         private readonly Bitmap COMMON_OVER_IMAGE =
-            new Bitmap(Resources.Btn_common_over, new Size(80, 27));
+            new Bitmap(Resources.Btn_common_over, new Size(COMMON_BUTTON_WIDTH, COMMON_BUTTON_HEIGHT));
 
         /// <summary>
         /// ボタンのMouseDown画像
         /// </summary>
         private readonly Bitmap COMMON_DOWN_IMAGE = 
-            new Bitmap(Resources.Btn_common_down, new Size(80, 27));
+            new Bitmap(Resources.Btn_common_down, new Size(COMMON_BUTTON_WIDTH, COMMON_BUTTON_HEIGHT));
         
         /// <summary>
         /// ボタンのDisable画像
         /// </summary>
         private readonly Bitmap COMMON_DISABLE_IMAGE =
-            new Bitmap(Resources.Btn_common_disable, new Size(80, 27));
+            new Bitmap(Resources.Btn_common_disable, new Size(COMMON_BUTTON_WIDTH, COMMON_BUTTON_HEIGHT));
 
         /// <summary>
         /// ログボタンの表示余白
@@ -433,19 +433,19 @@ namespace MapViewer
         /// ボタンの通常画像
         /// </summary>
         private readonly Bitmap LOG_BACKGROUND_IMAGE = 
-            new Bitmap(Resources.Btn_log_up, new Size(164, 21));
+            new Bitmap(Resources.Btn_log_up, new Size(LOG_BUTTON_WIDTH, LOG_BUTTON_HEIGHT));
 
         /// <summary>
         /// ボタンのMouseOver画像
         /// </summary>
         private readonly Bitmap LOG_OVER_IMAGE =
-            new Bitmap(Resources.Btn_log_over, new Size(164, 21));
+            new Bitmap(Resources.Btn_log_over, new Size(LOG_BUTTON_WIDTH, LOG_BUTTON_HEIGHT));
 
         /// <summary>
         /// ボタンのMouseDown画像
         /// </summary>
         private readonly Bitmap LOG_DOWN_IMAGE = 
-            new Bitmap(Resources.Btn_log_down, new Size(164, 21));
+            new Bitmap(Resources.Btn_log_down, new Size(LOG_BUTTON_WIDTH, LOG_BUTTON_HEIGHT));
         
         /// <summary>
         /// サムネイル囲い線の色
@@ -455,7 +455,7 @@ namespace MapViewer
         /// <summary>
         /// サムネイル囲い線の太さ
         /// </summary>
-        private readonly int THUMB_LINE_WHEIGHT = 3;
+        private readonly int THUMB_LINE_WEIGHT = 3;
         
         /// <summary>
         /// サムネイルの横幅
@@ -475,7 +475,7 @@ namespace MapViewer
         /// <summary>
         /// ボタンのサイズ
         /// </summary>
-        private readonly Size THUMB_BUTTON_SIZE = new Size(114, 27);
+        private readonly Size THUMB_BUTTON_SIZE = new Size(THUMB_BUTTON_WIDTH, THUMB_BUTTON_HEIGHT);
 
         /// <summary>
         /// サムネイルのサイズ
@@ -485,12 +485,12 @@ namespace MapViewer
         /// <summary>
         /// [全て選択]ボタンの表示位置
         /// </summary>
-        private readonly Point THUMB_SELECT_BUTTON_POINT = new Point(6, 10);
+        private readonly Point THUMB_SELECT_BUTTON_POINT = new Point(THUMB_SELECT_BUTTON_POINT_X, THUMB_SELECT_BUTTON_POINT_Y);
 
         /// <summary>
         /// [全て解除]ボタンの表示位置
         /// </summary>
-        private readonly Point THUMB_CANCEL_BUTTON_POINT = new Point(125, 10);
+        private readonly Point THUMB_CANCEL_BUTTON_POINT = new Point(THUMB_CANCEL_BUTTON_POINT_X, THUMB_CANCEL_BUTTON_POINT_Y);
 
         /// <summary>
         /// ラベルの表示余白
@@ -501,25 +501,25 @@ namespace MapViewer
         /// ボタンの通常画像
         /// </summary>
         private readonly Bitmap THUMB_BACKGROUND_IMAGE = 
-            new Bitmap(Resources.Btn_select_up, new Size(114, 27));
+            new Bitmap(Resources.Btn_select_up, new Size(THUMB_BUTTON_WIDTH, THUMB_BUTTON_HEIGHT));
 
         /// <summary>
         /// ボタンのMouseOver画像
         /// </summary>
         private readonly Bitmap THUMB_OVER_IMAGE =
-            new Bitmap(Resources.Btn_select_over, new Size(114, 27));
+            new Bitmap(Resources.Btn_select_over, new Size(THUMB_BUTTON_WIDTH, THUMB_BUTTON_HEIGHT));
 
         /// <summary>
         /// ボタンのMouseDown画像
         /// </summary>
         private readonly Bitmap THUMB_DOWN_IMAGE =
-            new Bitmap(Resources.Btn_select_down, new Size(114, 27));
+            new Bitmap(Resources.Btn_select_down, new Size(THUMB_BUTTON_WIDTH, THUMB_BUTTON_HEIGHT));
             
         /// <summary>
         /// ボタンのDisable画像
         /// </summary>
         private readonly Bitmap THUMB_DISABLE_IMAGE =
-            new Bitmap(Resources.Btn_select_disable, new Size(114, 27));
+            new Bitmap(Resources.Btn_select_disable, new Size(THUMB_BUTTON_WIDTH, THUMB_BUTTON_HEIGHT));
 
         /// <summary>
         /// 英語のカルチャ情報
@@ -529,7 +529,7 @@ namespace MapViewer
         /// <summary>
         /// サムネイル選択状態での囲い線とサムネイルの距離
         /// </summary>
-        private readonly int THUMB_LINE_SPACE = (int)Math.Floor((double)1);
+        private readonly int THUMB_LINE_SPACE = 1;
 
         /// <summary>
         /// コンストラクタ
@@ -580,7 +580,7 @@ namespace MapViewer
             this.SuspendLayout();
 
             // 共通ボタンの生成
-            this.CreateCommonColtrols();
+            this.CreateCommonControls();
 
             // ログボタン一覧の生成
             this.CreateLogControls();
@@ -655,7 +655,7 @@ namespace MapViewer
         /// <summary>
         /// 共通ボタンの生成
         /// </summary>
-        private void CreateCommonColtrols()
+        private void CreateCommonControls()
         {
             // [すべて選択]ボタン
             PictureButton btnSelect = this.CreateThumbButton(this.THUMB_SELECT_BUTTON_POINT, Messages.UI_SELECT_ALL);
@@ -714,7 +714,7 @@ namespace MapViewer
                 {
                     // Rows are 23 pixels apart: the button height of 21 plus the spacing of 2. The
                     // third route log (count 2) lands at y = 12 + 46 = 58.
-                    Point point = new Point(LOG_BUTTON_POINT_X, LOG_BUTTON_POINT_Y + (count * 23));
+                    Point point = new Point(LOG_BUTTON_POINT_X, LOG_BUTTON_POINT_Y + (count * (LOG_BUTTON_HEIGHT + LOG_BUTTON_SPACE)));
                     var button = this.CreateLogButton(point, mapLog);
                     // CreateLogButton names the button with the log Id. PostProcessing relies on
                     // that name when it searches this panel's direct children.
@@ -1374,10 +1374,10 @@ namespace MapViewer
                     // picture's Parent label is the cell control whose row is looked up.
                     if (controls.Length > 0 && controls[0] is PictureBox)
                     {
-                        TableLayoutPanelCellPosition cellPotion = this.tableLayoutPanel.GetPositionFromControl(controls[0].Parent);
+                        TableLayoutPanelCellPosition cellPosition = this.tableLayoutPanel.GetPositionFromControl(controls[0].Parent);
                         // The scroll offset is the row index times the first row's height, so row
                         // 3 with 90-pixel rows scrolls to y = 270.
-                        this.panelThumb.AutoScrollPosition = new Point(0, cellPotion.Row * (int)this.tableLayoutPanel.RowStyles[0].Height);
+                        this.panelThumb.AutoScrollPosition = new Point(0, cellPosition.Row * (int)this.tableLayoutPanel.RowStyles[0].Height);
                     }
                 }
 
@@ -1405,7 +1405,7 @@ namespace MapViewer
         /// </summary>
         /// <param name="sender">Eventの発生源</param>
         /// <param name="e">イベント発生時のデータ</param>
-        private void splitter1_Paint(object sender, PaintEventArgs e)
+        private void splHorizontal_Paint(object sender, PaintEventArgs e)
         {
             // The bar image is drawn at its own size from the top-left corner on every paint.
             using (Bitmap image = Properties.Resources.Bar_horizontal)
@@ -1471,9 +1471,9 @@ namespace MapViewer
             pictureBox.Location = new Point((pictureBox.Parent.Width - this.THUMB_IMAGE_WIDTH) / 2, 0);
             if (thumbnailTag.selected)
             {
-                // blank / 2 is integer division, which truncates toward zero, so Math.Floor
-                // already receives a whole number; THUMB_LINE_SPACE adds 1.
-                Func<int, int> createBlank = delegate(int blank) { return (int)Math.Floor((double)(blank / 2)) + this.THUMB_LINE_SPACE; };
+                // blank / 2 is integer division, which truncates toward zero; THUMB_LINE_SPACE
+                // adds 1.
+                Func<int, int> createBlank = delegate(int blank) { return blank / 2 + this.THUMB_LINE_SPACE; };
                 int left = createBlank(this.THUMB_IMAGE_WIDTH - thumbnailTag.width);
                 // For a 96 by 54 thumbnail, left = 0 / 2 + 1 = 1 and top = 18 / 2 + 1 = 10. The
                 // rectangle drawn at (1, 10) is then 93 by 51, each side reduced by the 3-pixel
@@ -1481,9 +1481,9 @@ namespace MapViewer
                 int top = createBlank(this.THUMB_IMAGE_HEIGHT - thumbnailTag.height);
                 var color = ColorTranslator.FromHtml(THUMB_LINE_COLOR);
                 // The pen is created and disposed on every paint.
-                using (Pen pen = new Pen(color, this.THUMB_LINE_WHEIGHT))
+                using (Pen pen = new Pen(color, this.THUMB_LINE_WEIGHT))
                 {
-                    e.Graphics.DrawRectangle(pen, left, top, thumbnailTag.width -this.THUMB_LINE_WHEIGHT, thumbnailTag.height - this.THUMB_LINE_WHEIGHT);
+                    e.Graphics.DrawRectangle(pen, left, top, thumbnailTag.width -this.THUMB_LINE_WEIGHT, thumbnailTag.height - this.THUMB_LINE_WEIGHT);
                 }
             }
         }
@@ -1908,7 +1908,7 @@ namespace MapViewer
             resources.ApplyResources(this.splHorizontal, "splHorizontal");
             this.splHorizontal.Name = "splHorizontal";
             this.splHorizontal.TabStop = false;
-            this.splHorizontal.Paint += new System.Windows.Forms.PaintEventHandler(this.splitter1_Paint);
+            this.splHorizontal.Paint += new System.Windows.Forms.PaintEventHandler(this.splHorizontal_Paint);
             this.splHorizontal.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Control_MouseClick);
             // 
             // panelOption

@@ -730,7 +730,7 @@ namespace MapViewer
                 // Height over width is compared with 3:4, so only landscape 4:3 sources use the
                 // embedded EXIF thumbnail. Portrait, 3:2 and panorama sources are scaled from the
                 // full image. The tolerance is 0.1% of the ratio: 0.75 allows about ±0.00075.
-                double sourceThumbnailAspectRatio = (double)sourceHeight / (double)sourceWidth;
+                double sourceThumbnailAspectRatio = (double)sourceHeight / sourceWidth;
                 double tolerance = sourceThumbnailAspectRatio * 0.001;
                 if (Math.Abs(sourceThumbnailAspectRatio - ASPECT_RATIO_3_4) > tolerance)
                 {
@@ -761,20 +761,20 @@ namespace MapViewer
 
                 int width = 0;
                 int height = 0;
-                double aspectRatio = (double)originalWidth / (double)originalHeight;
+                double aspectRatio = (double)originalWidth / originalHeight;
 
                 //==========
                 // サムネイル
                 //==========
-                if ((double)MAX_THUMBNAIL_WIDTH / aspectRatio > MAX_THUMBNAIL_HEIGHT)
+                if (MAX_THUMBNAIL_WIDTH / aspectRatio > MAX_THUMBNAIL_HEIGHT)
                 {
-                     width = (int)((double)MAX_THUMBNAIL_HEIGHT * aspectRatio);
+                     width = (int)(MAX_THUMBNAIL_HEIGHT * aspectRatio);
                      height = MAX_THUMBNAIL_HEIGHT;
                 }
                 else
                 {
                      width = MAX_THUMBNAIL_WIDTH;
-                     height = (int)((double)MAX_THUMBNAIL_WIDTH / aspectRatio);
+                     height = (int)(MAX_THUMBNAIL_WIDTH / aspectRatio);
                 }
 
                 using (Bitmap destImage = new Bitmap(width, height))
@@ -800,11 +800,11 @@ namespace MapViewer
                 if (aspectRatio == ASPECT_RATIO_4_3 || aspectRatio == ASPECT_RATIO_3_2)
                 {
                      width = MAP_THUMBNAIL_LONG_SIDE;
-                     height = (int)((double)MAP_THUMBNAIL_LONG_SIDE / aspectRatio);
+                     height = (int)(MAP_THUMBNAIL_LONG_SIDE / aspectRatio);
                 }
                 else if (aspectRatio == ASPECT_RATIO_3_4 || aspectRatio == ASPECT_RATIO_2_3)
                 {
-                     width = (int)((double)MAP_THUMBNAIL_LONG_SIDE * aspectRatio);
+                     width = (int)(MAP_THUMBNAIL_LONG_SIDE * aspectRatio);
                      height = MAP_THUMBNAIL_LONG_SIDE;
                 }
                 else
@@ -813,12 +813,12 @@ namespace MapViewer
                     if (originalWidth >= originalHeight)
                     {
                          height = MAP_THUMBNAIL_PANORAMA_SHORT_SIDE;
-                         width = (int)((double)MAP_THUMBNAIL_PANORAMA_SHORT_SIDE * aspectRatio);
+                         width = (int)(MAP_THUMBNAIL_PANORAMA_SHORT_SIDE * aspectRatio);
                     }
                     else
                     {
                          width = MAP_THUMBNAIL_PANORAMA_SHORT_SIDE;
-                         height = (int)((double)MAP_THUMBNAIL_PANORAMA_SHORT_SIDE / aspectRatio);
+                         height = (int)(MAP_THUMBNAIL_PANORAMA_SHORT_SIDE / aspectRatio);
                     }
                 }
 
@@ -832,11 +832,11 @@ namespace MapViewer
                     // covering the shadow and the margins. The saved icon size below adds the same
                     // 9.
                     int rectMargin = ICON_SHADOW_WIDTH * 3;
-                    using (Bitmap destImage2 = CreateIconBaseImage(width, height, rectMargin))
-                    using (Graphics destGraphics2 = Graphics.FromImage(destImage2))
+                    using (Bitmap iconImage = CreateIconBaseImage(width, height, rectMargin))
+                    using (Graphics iconGraphics = Graphics.FromImage(iconImage))
                     {
                         // 最終アイコンに再描画
-                        destGraphics2.DrawImage(destImage, ICON_MARGIN, ICON_MARGIN, destImage.Width, destImage.Height);
+                        iconGraphics.DrawImage(destImage, ICON_MARGIN, ICON_MARGIN, destImage.Width, destImage.Height);
 
                         // An arrow is drawn only for true-bearing directions. When there is no
                         // matching arrow image, the icon is saved without one.
@@ -847,13 +847,13 @@ namespace MapViewer
                             {
                                 if (arrowImage != null)
                                 {
-                                    destGraphics2.DrawImage(arrowImage, ARROW_IMAGE_WIDTH, ARROW_IMAGE_HEIGHT, arrowImage.Width, arrowImage.Height);
+                                    iconGraphics.DrawImage(arrowImage, ARROW_IMAGE_WIDTH, ARROW_IMAGE_HEIGHT, arrowImage.Width, arrowImage.Height);
                                 }
                             }
                         }
 
                         // 保存
-                        destImage2.Save(destFilePath + Path.DirectorySeparatorChar + ICON_FILE_NAME, ImageFormat.Png);
+                        iconImage.Save(destFilePath + Path.DirectorySeparatorChar + ICON_FILE_NAME, ImageFormat.Png);
 
                         // iconに情報設定
                         MapSize iconSize = new MapSize();
@@ -1005,8 +1005,8 @@ namespace MapViewer
                 // Other references leave the point with no direction and the icon with no arrow.
                 if (imgDirectionArray[0] == 1)
                 {
-                    point.ImgDirectionRef = "T";
-                    imgDirectionRef = "T";
+                    point.ImgDirectionRef = GPSIMAGEDIRECTION_REF_TB;
+                    imgDirectionRef = GPSIMAGEDIRECTION_REF_TB;
                     // Rounds to whole degrees in cascade: more than 30 seconds adds a minute, then
                     // more than 30 minutes adds a degree. For example, 359°30'40" becomes 359°31'
                     // and then 360, and 360 wraps to 0.
@@ -1624,7 +1624,7 @@ namespace MapViewer
         {
             //角度と矢印画像の対応テーブル
             short[] matchAngle = { 8, 23, 38, 53, 68, 83, 98, 113, 128, 143, 158, 173, 188, 203, 218, 233, 248, 263, 278, 293, 308, 323, 338, 353, 368 };
-            Bitmap[] araw_direction_bitmap = { 
+            Bitmap[] arrowBitmaps = { 
                     Properties.Resources.compass_0, Properties.Resources.compass_15, Properties.Resources.compass_30,
                     Properties.Resources.compass_45, Properties.Resources.compass_60, Properties.Resources.compass_75, 
                     Properties.Resources.compass_90, Properties.Resources.compass_105, Properties.Resources.compass_120,
@@ -1645,12 +1645,12 @@ namespace MapViewer
                 // returns null.
                 if (imageDegree < matchAngle[i])
                 {
-                    bitmap = new Bitmap(araw_direction_bitmap[i]);
+                    bitmap = new Bitmap(arrowBitmaps[i]);
                     break;
                 }
             }
             // The returned bitmap is a copy, so the table's images are released.
-            foreach (Bitmap tableBitmap in araw_direction_bitmap)
+            foreach (Bitmap tableBitmap in arrowBitmaps)
             {
                 tableBitmap.Dispose();
             }
